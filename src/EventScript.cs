@@ -450,7 +450,7 @@ public class EventScript : MonoBehaviour {
             EventText.text = format(curentEvent.re1, max_text_line) + "\n\nEffect: " + effect;
             // The effects are applied right when the outcome is shown, not when it is dismissed.
             // Negative values are passed straight through to ScorScript.
-            ScorScript.Instance.add(curentEvent.muscle1, true, false);
+            ScorScript.Instance.AddMuscles(curentEvent.muscle1, true, false);
             ScorScript.Instance.addMoney(curentEvent.money1, true);
         }
     }
@@ -490,7 +490,7 @@ public class EventScript : MonoBehaviour {
                 effect += "- " + MeniuScript.ShortMoney(-curentEvent.muscle2) + " muscles";
             }
             EventText.text = format(curentEvent.re2, max_text_line) + "\n\nEffect: " + effect;
-            ScorScript.Instance.add(curentEvent.muscle2, true, false);
+            ScorScript.Instance.AddMuscles(curentEvent.muscle2, true, false);
             ScorScript.Instance.addMoney(curentEvent.money2, true);
         }
     }
@@ -867,5 +867,37 @@ public class EventScript : MonoBehaviour {
                                  "After months of traveling and working at the campaign, it somehow manages to convinge a great number of old people to start keeping fit. The parks now look as if you were in a zombie movie, but you can feel their health improving. You feel accomplished and go set up an example!",
                                  "Your developers come up with this game called \"Let It Grow: The Muscle Madness\" that gets very popular in no time. Everybody is playing it and the competition in the game inspired some competition in the gym. They started a dumbbell lift up challange that they are sharing on social networks. Great ideea, you brought the humanity back on track! Here is your reward!",
                                  0, 500000000000000000, 500000000000000000, 500000000000000000, 39, -1);
+    }
+}
+
+/// <summary>
+/// One random event: the question, two answers and their outcomes with the money and muscles each
+/// gives. exact_job and min_job are 1-based; an exact_job of -1 gates the event by min_job.
+/// </summary>
+public class myEvent {
+    public string enunt;
+    public string raspuns1;
+    public string raspuns2;
+    public string re1;
+    public string re2;
+    public long money1;
+    public long money2;
+    public long muscle1;
+    public long muscle2;
+    public int exact_job;
+    public int min_job;
+
+    public myEvent(string enunt, string raspuns1, string raspuns2, string re1, string re2, long money1, long money2, long muscle1, long muscle2, int exact_job, int min_job) {
+        this.enunt = enunt;
+        this.raspuns1 = raspuns1;
+        this.raspuns2 = raspuns2;
+        this.re1 = re1;
+        this.re2 = re2;
+        this.money1 = money1;
+        this.money2 = money2;
+        this.muscle1 = muscle1;
+        this.muscle2 = muscle2;
+        this.exact_job = exact_job;
+        this.min_job = min_job;
     }
 }

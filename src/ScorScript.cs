@@ -96,7 +96,7 @@ public class ScorScript : MonoBehaviour {
 		return false;
 	}
 
-	public void AddMuscles(long number,bool forceTo0, bool multiplier) {
+	public void AddMuscles(long number,bool forceTo0 = false, bool multiplier = true) {
 
 		if (number > 0) {
 			number *= GameData.data.muscleFactor;
@@ -198,6 +198,9 @@ public class myLong
 	public long first;
 	public long last;
 	
+	// Parameterless constructor needed by XmlSerializer when loading GameData.
+	public myLong() { }
+
 	public myLong(long f, long l) { 
 		first = f;
 		last = l;

@@ -67,6 +67,10 @@ public class TutorialScript : MonoBehaviour {
 			// shown.
 			texts [i] = EventScript.format (texts [i], 28);
 		}
+		// A new game opens with the welcome.
+		if (GameData.data.tutorial_state == 0) {
+			ShowTutorial (0);
+		}
 	}
 
 	bool fire = false;

@@ -1,0 +1,118 @@
+// The console player, standing in for the Unity player on a phone: it loads the saved game, lays
+// out the scene, runs the scripts frame by frame and takes typed commands, one a line:
+//   tap X Y            a touch at a screen point, in fractions of the screen from the bottom left
+//   drag X1 Y1 X2 Y2   a touch moved from one point to another (scrolling)
+//   swipe N            N strokes over the muscle, from below it to above it
+//   tilt X Y Z         the phone's acceleration from now on
+//   escape             the Escape (back) key
+//   wait S             S seconds of frames
+//   show               each text on screen, as "object: text"
+//   quit               OnApplicationQuit on every script, then the end
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public class Game
+{
+	/// <summary>Where on the muscle, in its heights from its centre, a stroke passes frame by frame.</summary>
+	static readonly float[] Stroke = { -0.3f, -0.15f, -0.12f, -0.05f, -0.01f, 0.03f, 0.08f, 0.3f };
+
+	public Game()
+	{
+		PlayerLoop.Reset();
+		GameData.Load();
+		Scene.Build();
+		PlayerLoop.Boot();
+		PlayerLoop.Frame();
+	}
+
+	public static void Main()
+	{
+		Game game = new Game();
+		string line;
+		while ((line = Console.ReadLine()) != null)
+			if (!game.Run(line))
+				return;
+		PlayerLoop.Quit();
+	}
+
+	/// <summary>Carries out one command; false once the game has ended.</summary>
+	public bool Run(string command)
+	{
+		string[] words = command.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return true;
+		float[] n = Array.ConvertAll(words, w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float v) ? v : 0f);
+		switch (words[0])
+		{
+			case "tap":
+				Touch(n[1], n[2]);
+				Release();
+				break;
+			case "drag":
+				for (int i = 0; i <= 10; i++)
+					Touch(n[1] + (n[3] - n[1]) * i / 10, n[2] + (n[4] - n[2]) * i / 10);
+				Release();
+				break;
+			case "swipe":
+				for (int i = 0; i < n[1]; i++)
+					Swipe();
+				break;
+			case "tilt":
+				PlayerLoop.Tilt(new Vector3(n[1], n[2], n[3]));
+				Frames(10);
+				break;
+			case "escape":
+				PlayerLoop.PressKey(KeyCode.Escape);
+				Frames(1);
+				break;
+			case "wait":
+				Frames((int)Math.Round(n[1] * 60));
+				break;
+			case "show":
+				foreach (TextMesh text in UnityEngine.Object.FindObjectsOfType(typeof(TextMesh)))
+					if (text.text != "")
+						Console.WriteLine(text.gameObject.name + ": " + text.text.Replace('\n', ' '));
+				break;
+			case "quit":
+				PlayerLoop.QuitRequested = true;
+				break;
+			default:
+				Console.WriteLine("unknown command: " + words[0]);
+				break;
+		}
+		if (!PlayerLoop.QuitRequested)
+			return true;
+		PlayerLoop.Quit();
+		return false;
+	}
+
+	void Frames(int count)
+	{
+		for (int i = 0; i < count && !PlayerLoop.QuitRequested; i++)
+			PlayerLoop.Frame();
+	}
+
+	void Touch(float x, float y)
+	{
+		PlayerLoop.Touch(x, y);
+		Frames(1);
+	}
+
+	void Release()
+	{
+		PlayerLoop.Release();
+		Frames(1);
+	}
+
+	/// <summary>One stroke over the muscle, through the camera's view of 20 world units a screen height.</summary>
+	void Swipe()
+	{
+		Transform muscle = GameObject.Find("maini_0").transform;
+		Camera camera = Camera.main;
+		float unit = 2 * camera.orthographicSize;
+		foreach (float height in Stroke)
+			Touch(0.5f + muscle.position.x / (unit * camera.aspect), 0.5f + (muscle.position.y + height * muscle.renderer.bounds.size.y) / unit);
+		Release();
+	}
+}
