@@ -16,7 +16,7 @@ public static class Scene
 
 	/// <summary>Labels whose text the scene itself holds; the scripts only show and hide them.</summary>
 	static readonly Dictionary<string, string> Labels = new Dictionary<string, string> {
-		{ "facebook", "Log in with Facebook" }, { "waitText1", "Loading..." }, { "NoInternetText", "No internet connection" },
+		{ "facebook", "Log in with Facebook" }, { "waitText1", "Loading..." }, { "NoInternetText", "No internet connection" }, { "working", "working" }, { "answer3", "Continue" },
 	};
 
 	public static void Build()

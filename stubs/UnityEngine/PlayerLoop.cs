@@ -50,16 +50,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame of 1/60 s: Start for each active script that has not started, then
-		/// Update for each, then one step of each coroutine.</summary>
+		/// Update for each, then one step of each coroutine. A script activated during a phase
+		/// waits for the next frame, as in Unity.</summary>
 		public static void Frame()
 		{
 			Time.deltaTime = 1f / 60;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour behaviour in behaviours.ToArray())
+			foreach (MonoBehaviour behaviour in behaviours.FindAll(b => Active(b) && !started.Contains(b)))
 				if (Active(behaviour) && started.Add(behaviour))
 					Send(behaviour, "Start");
-			foreach (MonoBehaviour behaviour in behaviours.ToArray())
-				if (Active(behaviour) && started.Contains(behaviour))
+			foreach (MonoBehaviour behaviour in behaviours.FindAll(b => Active(b) && started.Contains(b)))
+				if (Active(behaviour))
 					Send(behaviour, "Update");
 			foreach (IEnumerator routine in coroutines.ToArray())
 				Step(routine);

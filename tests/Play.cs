@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+// The scripts keep their state in statics, as in Unity: one game at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Plays the player's game in a data folder of its own, as the README runs it, with every request
+/// sent to a free loopback port where nothing answers unless the test starts the game-server
+/// stand-in there. Logged in to the Facebook stand-in, the player is Alice, a friend of Bob.
+/// </summary>
+public abstract class Play : IDisposable
+{
+	static readonly TextWriter console = Console.Out;
+	readonly StringWriter output = new StringWriter();
+	protected readonly int Port;
+	protected Game Game;
+	GameServer.Server server;
+
+	protected Play()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		Environment.SetEnvironmentVariable("UNITY_WWW_REDIRECT", "http://127.0.0.1:" + Port);
+		Environment.SetEnvironmentVariable("FACEBOOK_USER", "11:Alice");
+		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "12:Bob");
+		UseFolder(Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+		Console.SetOut(output);
+	}
+
+	protected static GameData Data { get { return GameData.data; } }
+
+	/// <summary>All that the player printed so far.</summary>
+	protected string Log { get { return output.ToString(); } }
+
+	protected void UseFolder(string folder) { Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder); }
+
+	protected void Start() { Game = new Game(); }
+
+	/// <summary>A new game past the tutorial, as a saved game that finished it comes back.</summary>
+	protected void StartPastTutorial()
+	{
+		Start();
+		Data.tutorial_state = 7;
+		GameData.Save();
+		Restart();
+	}
+
+	protected void Restart()
+	{
+		Game.Run("quit");
+		Start();
+	}
+
+	/// <summary>Runs the commands; false once the game has ended.</summary>
+	protected bool Run(params string[] commands)
+	{
+		bool running = true;
+		foreach (string command in commands)
+			running = Game.Run(command);
+		return running;
+	}
+
+	/// <summary>What "show" prints now.</summary>
+	protected string Show()
+	{
+		int from = output.GetStringBuilder().Length;
+		Game.Run("show");
+		return output.ToString().Substring(from);
+	}
+
+	/// <summary>Clicks a tutorial message on, after its 2 s guard.</summary>
+	protected void Click() { Run("wait 2.1", "tap 0.5 0.5", "wait 0.5"); }
+
+	protected void StartServer()
+	{
+		server = new GameServer.Server(Port);
+		server.Start();
+	}
+
+	protected void StopServer()
+	{
+		server.Stop();
+		server = null;
+	}
+
+	/// <summary>The characters that a NumarMScript object shows as glyphs.</summary>
+	protected static string Glyphs(string name)
+	{
+		Transform row = GameObject.Find(name).transform;
+		string shown = "";
+		foreach (SpriteRenderer glyph in UnityEngine.Object.FindObjectsOfType(typeof(SpriteRenderer)))
+			if (glyph.transform.parent == row)
+				shown += "0123456789KMB$."[int.Parse(glyph.sprite.name.Substring(8).TrimEnd(']'))];
+		return shown;
+	}
+
+	/// <summary>A tap at a point given in the muscle's widths and heights from its centre.</summary>
+	protected void TapOnMuscle(float across, float up)
+	{
+		GameObject muscle = GameObject.Find("maini_0");
+		Vector3 size = muscle.renderer.bounds.size;
+		Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}",
+			0.5f + (muscle.transform.position.x + across * size.x) / (20 * Camera.main.aspect), 0.5f + (muscle.transform.position.y + up * size.y) / 20));
+	}
+
+	public void Dispose()
+	{
+		if (server != null)
+			server.Stop();
+		Console.SetOut(console);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
