@@ -41,7 +41,13 @@ public abstract class Play : IDisposable
 
 	protected void UseFolder(string folder) { Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder); }
 
-	protected void Start() { Game = new Game(); }
+	/// <summary>Starts the game as a new process would, with the network flags it starts with.</summary>
+	protected void Start()
+	{
+		NetworkingClass.internetAccess = true;
+		QueueRequests.blocked = false;
+		Game = new Game();
+	}
 
 	/// <summary>A new game past the tutorial, as a saved game that finished it comes back.</summary>
 	protected void StartPastTutorial()
