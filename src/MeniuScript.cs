@@ -1584,6 +1584,15 @@ public class MeniuScript : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// The two decimals of a count of hundredths, with no trailing zero: 5 gives "05", 50 gives
+	/// "5" and 0 gives "0", which ShortMoney then strips with its point.
+	/// </summary>
+	private static string Decimals(int hundredths)
+	{
+		return hundredths % 10 == 0 ? (hundredths / 10).ToString() : hundredths.ToString("00");
+	}
+	
+	/// <summary>
 	/// Compacts a number to at most two decimals with a suffix. 1234567 gives "1.23M". Trailing
 	/// zeros are stripped, so 2000 gives "2K" and 1500 gives "1.5K". Suffixes go K, M, B, KB, MB
 	/// and then BB.
@@ -1598,7 +1607,7 @@ public class MeniuScript : MonoBehaviour {
 		{
 			// The integer part is the value divided by the unit. The fraction is the next two
 			// digits: (val/10)%100 for thousands.
-			string val1 = (int)(val/1000)+"."+((int)(val/10))%100;
+			string val1 = (int)(val/1000)+"."+Decimals(((int)(val/10))%100);
 			string S = "K";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1610,7 +1619,7 @@ public class MeniuScript : MonoBehaviour {
 		}
 		else if(val < 1000*1000*1000)
 		{
-			string val1 = (int)(val/1000000)+"."+((int)(val/10000))%100;
+			string val1 = (int)(val/1000000)+"."+Decimals(((int)(val/10000))%100);
 			string S = "M";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1622,7 +1631,7 @@ public class MeniuScript : MonoBehaviour {
 		}
 		else if(val < 1000*1000*1000*1000L)
 		{
-			string val1 = (int)(val/1000000000L)+"."+((int)(val/10000000L))%100;
+			string val1 = (int)(val/1000000000L)+"."+Decimals(((int)(val/10000000L))%100);
 			string S = "B";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1634,7 +1643,7 @@ public class MeniuScript : MonoBehaviour {
 		}
 		else if(val < 1000*1000*1000*1000L*1000)
 		{
-			string val1 = (int)(val/(1000000000000L))+"."+((int)(val/10000000000L))%100;
+			string val1 = (int)(val/(1000000000000L))+"."+Decimals(((int)(val/10000000000L))%100);
 			string S = "KB";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1646,7 +1655,7 @@ public class MeniuScript : MonoBehaviour {
 		}
 		else if(val < 1000*1000*1000*1000L*1000*1000)
 		{
-			string val1 = (int)(val/(1000000000000L*1000))+"."+((int)(val/10000000000000L))%100;
+			string val1 = (int)(val/(1000000000000L*1000))+"."+Decimals(((int)(val/10000000000000L))%100);
 			string S = "MB";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1657,7 +1666,7 @@ public class MeniuScript : MonoBehaviour {
 			return val1+S;
 		}
 		else{
-			string val1 = (int)(val/(1000000000000L*1000*1000))+"."+((int)(val/10000000000000000L))%100;
+			string val1 = (int)(val/(1000000000000L*1000*1000))+"."+Decimals(((int)(val/10000000000000000L))%100);
 			string S = "BB";
 			if(val1.EndsWith(".0")){
 				val1  =  val1.Remove(val1.Length-2);
@@ -1686,7 +1695,7 @@ public class MeniuScript : MonoBehaviour {
 				return val+"";
 			}
 			else if(val < 1000*1000){
-				string val1 = (int)(val/1000)+"."+((int)(val/10))%100;
+				string val1 = (int)(val/1000)+"."+Decimals(((int)(val/10))%100);
 				string S = "K";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1698,7 +1707,7 @@ public class MeniuScript : MonoBehaviour {
 			}
 			else if(val < 1000*1000*1000){
 				
-				string val1 = (int)(val/1000000)+"."+((int)(val/10000))%100;
+				string val1 = (int)(val/1000000)+"."+Decimals(((int)(val/10000))%100);
 				string S = "M";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1709,7 +1718,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else if(val < 1000*1000*1000*1000L){
-				string val1 = (int)(val/1000000000L)+"."+((int)(val/10000000L))%100;
+				string val1 = (int)(val/1000000000L)+"."+Decimals(((int)(val/10000000L))%100);
 				string S = "B";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1720,7 +1729,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else if(val < 1000*1000*1000*1000L*1000){
-				string val1 = (int)(val/(1000000000000L))+"."+((int)(val/10000000000L))%100;
+				string val1 = (int)(val/(1000000000000L))+"."+Decimals(((int)(val/10000000000L))%100);
 				string S = "KB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1731,7 +1740,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else if(val < 1000*1000*1000*1000L*1000*1000){
-				string val1 = (int)(val/(1000000000000L*1000))+"."+((int)(val/10000000000000L))%100;
+				string val1 = (int)(val/(1000000000000L*1000))+"."+Decimals(((int)(val/10000000000000L))%100);
 				string S = "MB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1742,7 +1751,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else{
-				string val1 = (int)(val/(1000000000000L*1000*1000))+"."+((int)(val/10000000000000000L))%100;
+				string val1 = (int)(val/(1000000000000L*1000*1000))+"."+Decimals(((int)(val/10000000000000000L))%100);
 				string S = "BB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1759,7 +1768,7 @@ public class MeniuScript : MonoBehaviour {
 			// units of 1e9.
 			long val = (v.first%1000000000)*1000000000+(v.last/1000000000);
 			if(val < 1000*1000*1000*1000L){
-				string val1 = (int)(val/1000000000L)+"."+((int)(val/10000000L))%100;
+				string val1 = (int)(val/1000000000L)+"."+Decimals(((int)(val/10000000L))%100);
 				string S = "BB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1770,7 +1779,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else if(val < 1000*1000*1000*1000L*1000){
-				string val1 = (int)(val/(1000000000000L))+"."+((int)(val/10000000000L))%100;
+				string val1 = (int)(val/(1000000000000L))+"."+Decimals(((int)(val/10000000000L))%100);
 				string S = "KBB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1781,7 +1790,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else if(val < 1000*1000*1000*1000L*1000*1000){
-				string val1 = (int)(val/(1000000000000L*1000))+"."+((int)(val/10000000000000L))%100;
+				string val1 = (int)(val/(1000000000000L*1000))+"."+Decimals(((int)(val/10000000000000L))%100);
 				string S = "MBB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
@@ -1792,7 +1801,7 @@ public class MeniuScript : MonoBehaviour {
 				return val1+S;
 			}
 			else{
-				string val1  = (int)(val/(1000000000000L*1000*1000))+"."+((int)(val/10000000000000000L))%100;
+				string val1  = (int)(val/(1000000000000L*1000*1000))+"."+Decimals(((int)(val/10000000000000000L))%100);
 				string S = "BBB";
 				if(val1.EndsWith(".0")){
 					val1  =  val1.Remove(val1.Length-2);
