@@ -50,7 +50,7 @@ public class OnlineJobsTests : Play
 		Assert.Contains("TopName: Alice", Show());
 		Game.Run("quit");
 
-		UseFolder(Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+		UseNewFolder();
 		Environment.SetEnvironmentVariable("FACEBOOK_USER", "12:Bob");
 		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "11:Alice,13:Carol");
 		StartPastTutorial();

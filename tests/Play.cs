@@ -18,6 +18,7 @@ public abstract class Play : IDisposable
 	static readonly TextWriter console = Console.Out;
 	readonly StringWriter output = new StringWriter();
 	protected readonly int Port;
+	readonly System.Collections.Generic.List<string> folders = new System.Collections.Generic.List<string>();
 	protected Game Game;
 	GameServer.Server server;
 
@@ -30,7 +31,7 @@ public abstract class Play : IDisposable
 		Environment.SetEnvironmentVariable("UNITY_WWW_REDIRECT", "http://127.0.0.1:" + Port);
 		Environment.SetEnvironmentVariable("FACEBOOK_USER", "11:Alice");
 		Environment.SetEnvironmentVariable("FACEBOOK_FRIENDS", "12:Bob");
-		UseFolder(Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+		UseNewFolder();
 		Console.SetOut(output);
 	}
 
@@ -39,7 +40,13 @@ public abstract class Play : IDisposable
 	/// <summary>All that the player printed so far.</summary>
 	protected string Log { get { return output.ToString(); } }
 
-	protected void UseFolder(string folder) { Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder); }
+	/// <summary>Gives the next start a new, empty data folder.</summary>
+	protected void UseNewFolder()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		folders.Add(folder);
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder);
+	}
 
 	/// <summary>Starts the game as a new process would, with the network flags it starts with.</summary>
 	protected void Start()
@@ -121,6 +128,9 @@ public abstract class Play : IDisposable
 		if (server != null)
 			server.Stop();
 		Console.SetOut(console);
+		foreach (string folder in folders)
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
