@@ -38,13 +38,11 @@ public class FacebookScripts : MonoBehaviour, ISocial
 
 	private void Login(Action then) {
 		FB.Login(permissions, (login) => {
-			if (login.Error != null || !FB.IsLoggedIn) {
-				MeniuScript.meniuScriptReference.NoInternetConntection();
+			if (Failed(login) || !FB.IsLoggedIn) {
 				return;
 			}
 			FB.API("/me", (me) => {
-				if (me.Error != null) {
-					MeniuScript.meniuScriptReference.NoInternetConntection();
+				if (Failed(me)) {
 					return;
 				}
 				JSONNode profile = JSONNode.Parse(me.Text);
@@ -70,8 +68,7 @@ public class FacebookScripts : MonoBehaviour, ISocial
 			return StateManager.Instance.TopFriendsList;
 		}
 		FB.API("/me/friends", (result) => {
-			if (result.Error != null) {
-				MeniuScript.meniuScriptReference.NoInternetConntection();
+			if (Failed(result)) {
 				return;
 			}
 			JSONNode friends = JSONNode.Parse(result.Text)["data"];
@@ -89,8 +86,7 @@ public class FacebookScripts : MonoBehaviour, ISocial
 
 	public void LoadPictureForId(string fb_id) {
 		FB.API("/" + fb_id + "/picture", (result) => {
-			if (result.Error != null) {
-				MeniuScript.meniuScriptReference.NoInternetConntection();
+			if (Failed(result)) {
 				return;
 			}
 			Texture2D picture = result.Texture;
@@ -107,11 +103,7 @@ public class FacebookScripts : MonoBehaviour, ISocial
 			Login(() => postOnFacebook(text));
 			return 0;
 		}
-		FB.Feed(text.Replace("[name]", StateManager.Instance.Username), (result) => {
-			if (result.Error != null) {
-				MeniuScript.meniuScriptReference.NoInternetConntection();
-			}
-		});
+		FB.Feed(text.Replace("[name]", StateManager.Instance.Username), (result) => Failed(result));
 		return 1;
 	}
 
@@ -120,11 +112,18 @@ public class FacebookScripts : MonoBehaviour, ISocial
 	/// id is null.
 	/// </summary>
 	public int inviteFriends(String id = null, String text = "Come and grow your muscles with me!") {
-		FB.AppRequest(text, id, (result) => {
-			if (result.Error != null) {
-				MeniuScript.meniuScriptReference.NoInternetConntection();
-			}
-		});
+		FB.AppRequest(text, id, (result) => Failed(result));
 		return 1;
+	}
+
+	/// <summary>
+	/// True, with the offline text shown, when the Facebook call failed.
+	/// </summary>
+	private bool Failed(FBResult result) {
+		if (result.Error == null) {
+			return false;
+		}
+		MeniuScript.meniuScriptReference.NoInternetConntection();
+		return true;
 	}
 }
