@@ -51,7 +51,7 @@ namespace Facebook
 			if (query == "/me")
 				result.Text = JsonSerializer.Serialize(Me());
 			else if (query == "/me/friends")
-				result.Text = JsonSerializer.Serialize(new { data = Friends() });
+				result.Text = JsonSerializer.Serialize(new { data = People("FACEBOOK_FRIENDS") });
 			else if (query.EndsWith("/picture"))
 				result.Texture = new Texture2D(50, 50) { name = "picture of " + query.Split('/')[1] };
 			else
@@ -76,8 +76,6 @@ namespace Facebook
 			List<Dictionary<string, string>> user = People("FACEBOOK_USER");
 			return user.Count > 0 ? user[0] : new Dictionary<string, string> { { "id", "1" }, { "name", "Player" } };
 		}
-
-		static List<Dictionary<string, string>> Friends() { return People("FACEBOOK_FRIENDS"); }
 
 		static List<Dictionary<string, string>> People(string setting)
 		{

@@ -278,7 +278,7 @@ namespace UnityEngine
 			}
 		}
 
-		public float orthographicSize { get; set; } = 10;
+		public float orthographicSize { get; } = 10;
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
