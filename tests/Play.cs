@@ -119,8 +119,8 @@ public abstract class Play : IDisposable
 	{
 		GameObject muscle = GameObject.Find("maini_0");
 		Vector3 size = muscle.renderer.bounds.size;
-		Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}",
-			0.5f + (muscle.transform.position.x + across * size.x) / (20 * Camera.main.aspect), 0.5f + (muscle.transform.position.y + up * size.y) / 20));
+		Vector2 at = Game.ScreenPoint(muscle.transform.position + new Vector3(across * size.x, up * size.y));
+		Run(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", at.x, at.y));
 	}
 
 	public void Dispose()

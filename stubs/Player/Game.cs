@@ -105,14 +105,24 @@ public class Game
 		Frames(1);
 	}
 
-	/// <summary>One stroke over the muscle, through the camera's view of 20 world units a screen height.</summary>
+	/// <summary>One stroke over the muscle.</summary>
 	void Swipe()
 	{
 		Transform muscle = GameObject.Find("maini_0").transform;
+		foreach (float height in Stroke)
+		{
+			Vector2 at = ScreenPoint(new Vector3(muscle.position.x, muscle.position.y + height * muscle.renderer.bounds.size.y));
+			Touch(at.x, at.y);
+		}
+		Release();
+	}
+
+	/// <summary>Where a world point is on the screen, in fractions from the bottom left, through
+	/// the main camera's view of 20 world units a screen height.</summary>
+	public static Vector2 ScreenPoint(Vector3 world)
+	{
 		Camera camera = Camera.main;
 		float unit = 2 * camera.orthographicSize;
-		foreach (float height in Stroke)
-			Touch(0.5f + muscle.position.x / (unit * camera.aspect), 0.5f + (muscle.position.y + height * muscle.renderer.bounds.size.y) / unit);
-		Release();
+		return new Vector2(0.5f + (world.x - camera.transform.position.x) / (unit * camera.aspect), 0.5f + (world.y - camera.transform.position.y) / unit);
 	}
 }
