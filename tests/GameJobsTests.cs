@@ -27,6 +27,7 @@ public class GameJobsTests : Play
 		Click();
 		Run("wait 0.5", "swipe 1");
 		Assert.Equal("10", Data.muscle.ToString());
+		Assert.Contains("score: 10\n", Show());
 		GameData.Load();
 		Assert.Equal("10", Data.muscle.ToString());
 		Run("swipe 14");
@@ -96,8 +97,7 @@ public class GameJobsTests : Play
 		Assert.Contains("job1Name: Nanny", shown);
 		Assert.Contains("money1: $60", shown);
 		Assert.Contains("job2Name: Pizza delivery boy", shown);
-		Assert.Equal("50", Glyphs("NumarM1"));
-		Assert.Equal("3K", Glyphs("NumarM2"));
+		Assert.Contains("NumarM1: 50\nNumarM2: 3K\n", shown);
 
 		Run("tap 0.5 0.4", "wait 0.5");
 		Assert.Contains("ActionText: Not enough muscles", Show());
@@ -124,11 +124,14 @@ public class GameJobsTests : Play
 		Data.curent_job = 0;
 		Data.unlockedJobs[0] = true;
 		Run("tap 0.15 0.05", "wait 0.5", "tap 0.6 0.7", "wait 0.5");
-		Assert.Equal("$60", Glyphs("NumarPopup"));
-		Run("tap 0.7 0.82", "wait 0.5");
+		Assert.Contains("NumarPopup: $60\n", Show());
+		Run("tap 0.7 0.82");
+		Data.job_start_ms -= 3000;
+		Run("wait 0.5");
 		string shown = Show();
 		Assert.Contains("working: working", shown);
 		Assert.Contains("time: 0:00:5", shown);
+		Assert.DoesNotContain("NumarPopup", shown);
 
 		Data.job_start_ms -= 61000;
 		Run("wait 0.5");
@@ -136,7 +139,7 @@ public class GameJobsTests : Play
 		Assert.Contains("time: idle", Show());
 
 		Run("tap 0.75 0.7", "wait 0.5");
-		Assert.Equal("$600", Glyphs("NumarPopup"));
+		Assert.Contains("NumarPopup: $600\n", Show());
 		Run("tap 0.7 0.82", "wait 0.5");
 		Data.job_start_ms -= 31 * 60000;
 		GameData.Save();

@@ -23,7 +23,7 @@ public class OnlineJobsTests : Play
 		UploadScore();
 		Assert.True(NetworkingClass.internetAccess);
 		Run("tap 0.9 0.05", "wait 0.5", "tap 0.5 0.76", "wait 0.5");
-		Assert.Equal("30", Glyphs("NumarTop"));
+		Assert.Contains("NumarTop: 30\n", Show());
 
 		StopServer();
 		Run("tap 0.9 0.05", "wait 0.5", "swipe 1");
@@ -34,7 +34,7 @@ public class OnlineJobsTests : Play
 		StartServer();
 		Restart();
 		Run("tap 0.9 0.05", "wait 0.5", "tap 0.5 0.76", "wait 0.5");
-		Assert.Equal("40", Glyphs("NumarTop"));
+		Assert.Contains("NumarTop: 40\n", Show());
 		Game.Run("quit");
 		Assert.False(File.Exists(queue));
 	}
@@ -58,12 +58,12 @@ public class OnlineJobsTests : Play
 		string shown = Show();
 		Assert.Matches("TopPos: 1\nTopName: Bob\n(.*\n)*TopPos: 2\nTopName: Alice\n", shown);
 		Assert.DoesNotContain("Carol", shown);
-		Assert.Equal("50", Glyphs("NumarTop"));
+		Assert.Contains("NumarTop: 50\n", shown);
 		Assert.Equal("picture of 12", GameObject.Find("TopImage").GetComponent<SpriteRenderer>().sprite.name);
 
 		Data.muscle = new myLong(0, 90);
 		Run("tap 0.2 0.9", "wait 0.5");
-		Assert.Equal("90", Glyphs("NumarTop"));
+		Assert.Contains("NumarTop: 90\n", Show());
 		Run("tap 0.5 0.3", "wait 0.5");
 		Assert.Contains("Facebook app request to friends", Log);
 	}

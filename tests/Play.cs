@@ -103,17 +103,6 @@ public abstract class Play : IDisposable
 		server = null;
 	}
 
-	/// <summary>The characters that a NumarMScript object shows as glyphs.</summary>
-	protected static string Glyphs(string name)
-	{
-		Transform row = GameObject.Find(name).transform;
-		string shown = "";
-		foreach (SpriteRenderer glyph in UnityEngine.Object.FindObjectsOfType(typeof(SpriteRenderer)))
-			if (glyph.transform.parent == row)
-				shown += "0123456789KMB$."[int.Parse(glyph.sprite.name.Substring(8).TrimEnd(']'))];
-		return shown;
-	}
-
 	/// <summary>A tap at a point given in the muscle's widths and heights from its centre.</summary>
 	protected void TapOnMuscle(float across, float up)
 	{

@@ -2,13 +2,15 @@
 // out the scene, runs the scripts frame by frame and takes typed commands, one a line:
 //   tap X Y            a touch at a screen point, in fractions of the screen from the bottom left
 //   drag X1 Y1 X2 Y2   a touch moved from one point to another (scrolling)
-//   swipe N            N strokes over the muscle, from below it to above it
+//   swipe N            N strokes over the muscle, from below it to above it, 0.4 s each
 //   tilt X Y Z         the phone's acceleration from now on
 //   escape             the Escape (back) key
 //   wait S             S seconds of frames
-//   show               each text on screen, as "object: text"
+//   show               each text on screen, as "object: text", then each number drawn in
+//                      digit sprites, as "object: number"
 //   quit               OnApplicationQuit on every script, then the end
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -73,6 +75,7 @@ public class Game
 				foreach (TextMesh text in UnityEngine.Object.FindObjectsOfType(typeof(TextMesh)))
 					if (text.text != "")
 						Console.WriteLine(text.gameObject.name + ": " + text.text.Replace('\n', ' '));
+				ShowNumbers();
 				break;
 			case "quit":
 				PlayerLoop.QuitRequested = true;
@@ -85,6 +88,38 @@ public class Game
 			return true;
 		PlayerLoop.Quit();
 		return false;
+	}
+
+	/// <summary>Prints each number that the scene draws on screen in digit sprites (ScorScript's
+	/// cifraScript digits and the NumarMScript rows), as "row: number", its glyphs read left to right.</summary>
+	static void ShowNumbers()
+	{
+		List<Transform> rows = new List<Transform>();
+		List<SpriteRenderer> glyphs = new List<SpriteRenderer>();
+		foreach (SpriteRenderer glyph in UnityEngine.Object.FindObjectsOfType(typeof(SpriteRenderer)))
+			if (glyph.enabled && glyph.sprite != null && (glyph.sprite.name.StartsWith("DigitSprites[") || glyph.sprite.name.StartsWith("symbols[")))
+			{
+				glyphs.Add(glyph);
+				if (!rows.Contains(glyph.transform.parent))
+					rows.Add(glyph.transform.parent);
+			}
+		glyphs.Sort((a, b) => a.transform.position.x.CompareTo(b.transform.position.x));
+		foreach (Transform row in rows)
+		{
+			string number = "";
+			foreach (SpriteRenderer glyph in glyphs)
+				if (glyph.transform.parent == row)
+					number += Glyph(glyph.sprite.name);
+			Console.WriteLine(row.gameObject.name + ": " + number);
+		}
+	}
+
+	/// <summary>The character of a placeholder glyph: a digit sprite shows digit d on frames 3d to
+	/// 3d+2, and the symbols are 0 to 9, K, M, B, $ and '.'.</summary>
+	static string Glyph(string sprite)
+	{
+		int index = int.Parse(sprite.Substring(sprite.IndexOf('[') + 1).TrimEnd(']'));
+		return sprite.StartsWith("DigitSprites") ? (index / 3).ToString() : "0123456789KMB$."[index].ToString();
 	}
 
 	void Frames(int count)
@@ -105,7 +140,8 @@ public class Game
 		Frames(1);
 	}
 
-	/// <summary>One stroke over the muscle.</summary>
+	/// <summary>One stroke over the muscle, 0.4 s as a finger's: 8 frames on it, then the release
+	/// and 15 frames off the screen while the muscle relaxes and the score's digits roll to rest.</summary>
 	void Swipe()
 	{
 		Transform muscle = GameObject.Find("maini_0").transform;
@@ -115,6 +151,7 @@ public class Game
 			Touch(at.x, at.y);
 		}
 		Release();
+		Frames(15);
 	}
 
 	/// <summary>Where a world point is on the screen, in fractions from the bottom left, through
