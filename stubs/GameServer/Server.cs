@@ -33,9 +33,10 @@ namespace GameServer
 
 		public static void Main()
 		{
-			string port = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
-			new Server(string.IsNullOrEmpty(port) ? 8080 : int.Parse(port)).Start();
-			Console.WriteLine("game server listening on " + "http://127.0.0.1:" + (port ?? "8080") + "/");
+			string setting = Environment.GetEnvironmentVariable("GAME_SERVER_PORT");
+			int port = string.IsNullOrEmpty(setting) ? 8080 : int.Parse(setting);
+			new Server(port).Start();
+			Console.WriteLine("game server listening on http://127.0.0.1:" + port + "/");
 			Thread.Sleep(Timeout.Infinite);
 		}
 
