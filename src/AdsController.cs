@@ -89,6 +89,9 @@ public class AdsController : MonoBehaviour
 		{
 			if (adState.Equals ("hide")) {   
 				HZIncentivizedAd.fetch ("default");
+			}
+			// The reward is paid only for an ad watched to its end.
+			if (adState.Equals ("incentivized_result_complete")) {
 				MeniuScript.meniuScriptReference.addMoneyForAd();
 			}
 		};

@@ -101,9 +101,7 @@ public class EventScript : MonoBehaviour {
                 last_x = Input.mousePosition.x / Screen.width;
                 last_y = Input.mousePosition.y / Screen.height;
                 Debug.Log(last_x + " -- " + last_y);
-                // Only start_x is tested as the sentinel, but start_y is set alongside it. The
-                // else branch at the bottom clears only start_y while the other branches clear
-                // only start_x.
+                // Only start_x is tested as the sentinel, but start_y is set alongside it.
                 if (start_x == -1) {
                     start_x = last_x;
                     start_y = last_y;
@@ -151,7 +149,7 @@ public class EventScript : MonoBehaviour {
             {
                 last_x = -1f;
                 last_y = -1f;
-				start_y = -1f;
+				start_x = -1f;
             }
 
             // Back/Escape while the exit dialog is open acts like answering "No". In the exit
@@ -170,6 +168,7 @@ public class EventScript : MonoBehaviour {
     public void showAdDialog()
     {
         timeShow = Time.time;
+        fontScale = Camera.main.aspect / constScale;
         // A press held while the dialog opens is flagged so that its release is not treated as an
         // answer.
         if (Input.GetButton("Fire1"))
@@ -194,8 +193,7 @@ public class EventScript : MonoBehaviour {
         EventText.fontSize = (int)(60 * fontScale);
         // If the text plus a 1.5-unit margin is wider than the background sprite, fontScale is
         // shrunk in proportion. For example, with text 10 units wide and a sprite 8 units wide,
-        // fontScale is multiplied by 6.5/10. fontScale is a field, so this shrink carries into
-        // every later dialog and is never undone.
+        // fontScale is multiplied by 6.5/10. Each dialog starts again from the aspect's scale.
         if (EventText.renderer.bounds.size.x + 1.5f > gameObject.transform.GetComponent<SpriteRenderer>().bounds.size.x)
         {
             fontScale = (fontScale / EventText.renderer.bounds.size.x * (gameObject.transform.GetComponent<SpriteRenderer>().bounds.size.x - 1.5f));
@@ -213,6 +211,7 @@ public class EventScript : MonoBehaviour {
     /// </summary>
     public void showExitDialog()
     {
+        fontScale = Camera.main.aspect / constScale;
         ImageGO.SetActive(false);
         start_time = Time.time;
         ScorScript.Instance.UploadScore();
@@ -224,8 +223,8 @@ public class EventScript : MonoBehaviour {
         Answer2.text = "No, muscles are cool";
         transform.position = new Vector3(0, -15.5f, -7);
         EventText.fontSize = (int)(70 * fontScale);
-        // This uses a wider 6-unit margin than the other dialogs and the same persistent
-        // proportional shrink of fontScale.
+        // This uses a wider 6-unit margin than the other dialogs and the same proportional
+        // shrink of fontScale.
         if (EventText.renderer.bounds.size.x + 6f > gameObject.transform.GetComponent<SpriteRenderer>().bounds.size.x) {
             fontScale = (fontScale / EventText.renderer.bounds.size.x * (gameObject.transform.GetComponent<SpriteRenderer>().bounds.size.x - 6f));
             EventText.fontSize = (int)(70 * fontScale);
@@ -244,7 +243,7 @@ public class EventScript : MonoBehaviour {
         // least that many entries.
         for (int i = 0; i < events.Length; i++)
         {
-            if (!GameData.data.playedEvents[i])
+            if (events[i] != null && !GameData.data.playedEvents[i])
             {
                 GameData.data.playedEvents[i] = true;
                 return i;
@@ -287,6 +286,8 @@ public class EventScript : MonoBehaviour {
     public void setEvent(int index)
     {
         timeShow = Time.time;
+        start_time = Time.time;
+        fontScale = Camera.main.aspect / constScale;
         EventText.fontSize = (int)(43 * fontScale);
         if (Input.GetButton("Fire1"))
         {
@@ -308,6 +309,7 @@ public class EventScript : MonoBehaviour {
         ad_dialog = false;
         gameObject.SetActive(true);
         curentEvent = thisEvent;
+        transform.position = new Vector3(0, -15.5f, -7);
         EventText.text = format(thisEvent.enunt, max_text_line);
         // The question text is fitted to the sprite width with a 1.5-unit margin, shrinking the
         // shared fontScale as in showAdDialog.
@@ -693,8 +695,8 @@ public class EventScript : MonoBehaviour {
             "You get ready, walk to her door and ring. She opens the door in a bathrobe, looking hot, she greets you and yells to someone in the house \"It's the electrician, honey!\". You realize that her husband was also there in his bathrobe, they were both excited to try the jacuzzy and you were there just to fix it. What were you expecting? So you take a look, notice it wasn't pluged in so you plug it in and it works. They pay you for your work and you leave a little frustrated.",
             0,
             100000000,
-            0,
             20000000,
+            0,
                      10, -1);
         // Amounts such as 10000000000 are beyond the int range, so these fields must be at least
         // 64-bit for the literals to compile.

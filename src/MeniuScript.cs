@@ -966,7 +966,7 @@ public class MeniuScript : MonoBehaviour {
 							//So it wasn't a damn joystick
 							if(jobsVisible)	{
 								// The job index uses the same mapping as the press highlight, and
-								// onJClick rejects indexes past the list.
+								// onJClick rejects indexes outside the list.
 								onJClick((int)((slide + 20*(0.63f - last_y))/position_height));
 							}
 							else if(upgVisible){
@@ -1817,7 +1817,7 @@ public class MeniuScript : MonoBehaviour {
 	//attempts to unlock the job at index 
 	public void onJClick(int index)
 	{
-		if(index < jMuscle.Length){
+		if(index >= 0 && index < jMuscle.Length){
 
 			if(!GameData.data.unlockedJobs[index]){
 
@@ -1865,7 +1865,7 @@ public class MeniuScript : MonoBehaviour {
 	public void onUClick(int index, int position)//need position to know when to populate
 	{
 		hideArrow();
-		if(index<uPrices.Length){
+		if(index >= 0 && index<uPrices.Length){
 			// The first upgrade tapped during the early tutorial queues the next tutorial step for
 			// after the action text closes.
 			if(index==0 && GameData.data.tutorial_state<=1)
@@ -2005,7 +2005,8 @@ public class MeniuScript : MonoBehaviour {
 		positions[0].obj.SetActive(true);
 		positions[1].obj.SetActive(true);
 		positions[2].obj.SetActive(true);
-		positions[3].obj.SetActive(true);
+		// The fourth row stays hidden when it falls past the last job.
+		positions[3].obj.SetActive(GameData.data.curent_job < jNames.Length-3);
 	}
 	
 	
@@ -2325,7 +2326,10 @@ public class MeniuScript : MonoBehaviour {
 	{
 		try{
 			Images[FbCallbackIndex] = sprite;
-			populate3(FbCallbackIndex,FbCallbackIndex);
+			// The photo is painted into the row that shows its score now, if any.
+			for(int j=0;j<7;j++)
+				if((int)(-positions3[j].positionTrans.localPosition.y / top_position_height + 0.1f) == FbCallbackIndex)
+					populate3(j,FbCallbackIndex);
 			
 			if(FbCallbackIndex<Images.Length-1)
 			{
@@ -2413,7 +2417,7 @@ public class MeniuScript : MonoBehaviour {
 					TutorialScript.Instance.ShowTutorial(7);
 					GameData.Save();
 				}
-				if(GameData.data.curent_job>=1 && GameData.data.tutorial_state <= 4){
+				else if(GameData.data.curent_job>=1 && GameData.data.tutorial_state <= 4){
 					GameData.data.tutorial_state = 5;
 					TutorialScript.Instance.ShowTutorial(5);
 					GameData.Save();

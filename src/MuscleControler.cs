@@ -653,7 +653,7 @@ public class MuscleControler : MonoBehaviour
                     lastSoundPlayed = Time.time;
                     if (GameData.data.SoundOn == true)
                     {
-                        audio.PlayOneShot(grunts[(int)(grunts.Length * Random.value)]);
+                        audio.PlayOneShot(grunts[(int)(grunts.Length * Random.value) % grunts.Length]);
                     }
                 }
             }

@@ -1,11 +1,11 @@
 	/*
 	 * Sends game-server requests with Unity's WWW and reports the results through coroutine
 	 * callbacks. QueueRequests sets QueueRequests.blocked, then uses reflection to call, one at a
-	 * time and by name, the public methods here that take a RequestSerializable. WaitForRequest
-	 * clears the block and asks the queue for its next item after a successful response. A failed
-	 * request sets internetAccess to false and leaves the queue blocked with its head still in
-	 * place; a later CheckInternet success clears the block and retries that head. Callbacks write
-	 * their results into GameData and save it.
+	 * time and by name, the public methods here that take a RequestSerializable; their callbacks
+	 * remove the head, clear the block and send the next item. A failed request sets internetAccess
+	 * to false and leaves the queue blocked with its head still in place; the next successful
+	 * response, such as a CheckInternet probe's, clears the block and retries that head. Callbacks
+	 * write their results into GameData and save it.
 	 */
 	using UnityEngine;
 	using System.Collections;
@@ -19,7 +19,7 @@
 	public class NetworkingClass : MonoBehaviour {
 		public static NetworkingClass Instance;
 		
-		protected string baseurl = "http://game-server.example/";
+		protected string baseurl = "https://game-server.example/";
 		
 		public static bool internetAccess = true;
 
@@ -37,18 +37,20 @@
 		}
 
 		/// <summary>
-		/// Waits for the request to finish. On success the callback runs before the queue is
-		/// unblocked and advanced; on failure the callback receives null.
+		/// Waits for the request to finish. On success the queue is unblocked if the network was
+		/// down, the callback runs, and the queue is advanced unless a request is in flight; on
+		/// failure the callback receives null.
 		/// </summary>
 		IEnumerator WaitForRequest(WWW www, System.Action<string> action = null)
 		{
 			yield return www;
 			
 			if(www.error == null){
+				if (!internetAccess)
+					QueueRequests.blocked = false;
 				internetAccess = true;
 				if (action != null)
 					action(www.text);
-				QueueRequests.blocked = false;
                 QueueRequests.Instance.TakeAction();
 			} else {
 				internetAccess = false;

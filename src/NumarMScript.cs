@@ -41,6 +41,8 @@ public class NumarMScript : MonoBehaviour
 
 
         cifre[0] = transform.FindChild("CifraM").gameObject;
+        // A space hid the template in an earlier call.
+        cifre[0].SetActive(true);
         for (int contor = 1; contor < value.Length; contor++)
         {
             cifre[contor] = (GameObject)Instantiate(cifre[0]);

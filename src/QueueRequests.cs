@@ -53,9 +53,10 @@ public class QueueRequests : MonoBehaviour
 	/// </summary>
 	private void GetFromFile() {
 		Environment.SetEnvironmentVariable("MONO_REFLECTION_SERIALIZER", "yes");
+		FileStream DataFile = null;
 		try
 		{
-			FileStream DataFile = File.Open(Application.persistentDataPath + "/" + FileName, FileMode.Open);
+			DataFile = File.Open(Application.persistentDataPath + "/" + FileName, FileMode.Open);
 			XmlSerializer FormaterInfo = new XmlSerializer(typeof(List<RequestSerializable>));
 			datas = (List<RequestSerializable>)FormaterInfo.Deserialize(DataFile);
 			DataFile.Close();
@@ -63,7 +64,12 @@ public class QueueRequests : MonoBehaviour
 		}
 		catch (Exception e)
 		{
-			datas = new List<RequestSerializable>();
+			if (DataFile != null)
+				DataFile.Close();
+			// A loaded queue whose first send failed is kept, unblocked, for the next TakeAction.
+			if (datas == null)
+				datas = new List<RequestSerializable>();
+			blocked = false;
 		}
 	}
 	
@@ -118,8 +124,9 @@ public class QueueRequests : MonoBehaviour
 	public void AddAction(string action, string[] args = null) {		
 		int multiple = 0;
 		// Value 1 queues the request only when the queue is empty, at the front. Value 2 first
-		// removes earlier requests of the same action, so only the newest is kept. Value 3 and
-		// unknown actions are appended in order. Adding a request does not start sending.
+		// removes earlier requests of the same action, but not the head while it is taken, so only
+		// the newest waits. Value 3 and unknown actions are appended in order. Adding a request
+		// does not start sending.
 		switch(action) {
 			case "NewUser":
 				multiple = 1;
@@ -176,8 +183,8 @@ public class QueueRequests : MonoBehaviour
 	
 	private void DeleteOther(string action){
 		// i is stepped back after each removal so the element that shifted into slot i is checked
-		// too.
-		for (int i=0; i<datas.Count; i++){
+		// too. A taken head is left to its callback, which removes it.
+		for (int i=blocked ? 1 : 0; i<datas.Count; i++){
 			if(datas[i].action == action){
 				// sterge
 				datas.RemoveAt(i);

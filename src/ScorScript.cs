@@ -187,6 +187,8 @@ public class ScorScript : MonoBehaviour {
 		if (dig > 11) {
 			// Past 11 digits the whole row shrinks to fit; 22 digits gives a scale of 0.5.
 			cifre [0].transform.parent.localScale = new Vector3 (11f / dig, 11f / dig, 1f);
+		} else {
+			cifre [0].transform.parent.localScale = new Vector3 (1f, 1f, 1f);
 		}
 	}
 }

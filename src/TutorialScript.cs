@@ -180,6 +180,7 @@ public class TutorialScript : MonoBehaviour {
 			startedOnFire = true;
 		}
 		tutorialVisible = true;
+		hiding = false;
 		tRender.gameObject.SetActive (true);
 		startAlphaTime = Time.time;
 		tText.text = texts [index];

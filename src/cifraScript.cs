@@ -12,7 +12,7 @@ public class cifraScript : MonoBehaviour {
 
 	void Start () {
 		renderer = transform.GetComponent<SpriteRenderer>();
-		if(DigitSprites==null) {
+		if(DigitSprites==null || DigitSprites.Length==0) {
 			DigitSprites = ((cifraScript)GameObject.Find("0").GetComponent("cifraScript")).DigitSprites;
 		}
 	}
@@ -37,7 +37,9 @@ public class cifraScript : MonoBehaviour {
 
 	void Update() {
 		if((int)value!=target){
-			value = (value+Time.deltaTime*interval*5)%30;
+			// A step that would pass the target stops on it.
+			double step = Time.deltaTime*interval*5;
+			value = step >= (target-value+30)%30 ? target : (value+step)%30;
 		}
 		
 		renderer.sprite = DigitSprites[(int)value];

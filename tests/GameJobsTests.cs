@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -113,6 +114,8 @@ public class GameJobsTests : Play
 		Run("tap 0.5 0.4", "wait 1.5", "tap 0.3 0.45", "wait 2", "tap 0.5 0.55", "wait 0.5");
 		Assert.Equal(0, Data.curent_job);
 
+		// A tap on the list while it springs back from above its top.
+		Run("drag 0.5 0.6 0.5 0.15", "tap 0.5 0.62", "wait 1");
 		Run("drag 0.5 0.2 0.5 0.6", "wait 3");
 		Assert.Contains("Masseur", Show());
 	}
@@ -166,6 +169,7 @@ public class GameJobsTests : Play
 		Restart();
 		Run("tap 0.5 0.05", "wait 0.5");
 		Assert.Contains("price1: $60", Show());
+		Run("drag 0.5 0.6 0.5 0.15", "tap 0.5 0.62", "wait 1");
 		Run("tap 0.5 0.2", "wait 0.5");
 		Assert.Contains("purchase of p1 refused", Log);
 		Assert.Equal("0", Data.money.ToString());
@@ -211,6 +215,10 @@ public class GameJobsTests : Play
 		Assert.Contains("If you watch a cool game ad he is going to pay you $720.", Show());
 		Run("tap 0.2 0.36", "wait 1");
 		Assert.Contains("Heyzap: showing HZIncentivizedAd", Log);
+		Assert.Equal(before + 720, Data.money.last);
+		// An ad closed before its end pays nothing.
+		Delegate listener = (Delegate)typeof(HZAd<HZIncentivizedAd>).GetField("listener", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+		listener.DynamicInvoke("hide", "default");
 		Assert.Equal(before + 720, Data.money.last);
 
 		EventScript.Instance.showAdDialog();

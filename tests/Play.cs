@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +24,7 @@ public abstract class Play : IDisposable
 	readonly System.Collections.Generic.List<string> folders = new System.Collections.Generic.List<string>();
 	protected Game Game;
 	GameServer.Server server;
+	HttpListener answering;
 
 	protected Play()
 	{
@@ -103,6 +107,39 @@ public abstract class Play : IDisposable
 		server = null;
 	}
 
+	/// <summary>
+	/// Answers every request on the game's port with the same body, from now on in place of the
+	/// game-server stand-in or an earlier answer, and keeps each request as "path form" in the
+	/// order they came.
+	/// </summary>
+	protected ConcurrentQueue<string> AnswerEveryRequestWith(string body)
+	{
+		ConcurrentQueue<string> requests = new ConcurrentQueue<string>();
+		if (answering != null)
+			answering.Close();
+		answering = new HttpListener();
+		answering.Prefixes.Add("http://127.0.0.1:" + Port + "/");
+		answering.Start();
+		new Thread(() =>
+		{
+			try
+			{
+				while (true)
+				{
+					HttpListenerContext context = answering.GetContext();
+					requests.Enqueue(context.Request.Url.AbsolutePath + " " + new StreamReader(context.Request.InputStream).ReadToEnd());
+					byte[] bytes = Encoding.UTF8.GetBytes(body);
+					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					context.Response.Close();
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}) { IsBackground = true }.Start();
+		return requests;
+	}
+
 	/// <summary>A tap at a point given in the muscle's widths and heights from its centre.</summary>
 	protected void TapOnMuscle(float across, float up)
 	{
@@ -116,6 +153,8 @@ public abstract class Play : IDisposable
 	{
 		if (server != null)
 			server.Stop();
+		if (answering != null)
+			answering.Close();
 		Console.SetOut(console);
 		foreach (string folder in folders)
 			if (Directory.Exists(folder))

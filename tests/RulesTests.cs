@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -199,6 +200,33 @@ public class QueueRulesTests : Play
 		Assert.Equal(new[] { "7", "3" }, saved[1].arguments);
 		Assert.Equal(new[] { "7", "5", "6" }, saved[2].arguments);
 		Assert.Equal(new[] { "7", "4" }, saved[3].arguments);
+	}
+
+	[Fact]
+	public void EachQueuedRequestGoesOutOnceAndARefusedRegistrationWaits()
+	{
+		ConcurrentQueue<string> requests = AnswerEveryRequestWith("{\"status\":0}");
+		Start();
+		Run("wait 1");
+		Assert.Single(requests, r => r.StartsWith("/add_user"));
+		Game.Run("quit");
+
+		requests = AnswerEveryRequestWith("{\"status\":1,\"user_id\":\"5\"}");
+		StartPastTutorial();
+		Run("wait 0.5");
+		int before = requests.Count;
+		// A second upload while the first is on its way, then the Facebook link while a third is.
+		Data.muscle = new myLong(0, 30);
+		ScorScript.Instance.UploadScore();
+		Data.muscle = new myLong(0, 40);
+		ScorScript.Instance.UploadScore();
+		Run("wait 0.5");
+		NetworkingClass.Instance.SetFacebook(Data.user_id, "11", "Alice");
+		Data.muscle = new myLong(0, 50);
+		ScorScript.Instance.UploadScore();
+		Run("wait 0.5");
+		Assert.Equal(new[] { "/set_score user_id=5&muscle=30&money=0", "/set_score user_id=5&muscle=40&money=0",
+			"/set_facebook user_id=5&fb_id=11&fb_name=Alice&email=", "/set_score user_id=5&muscle=50&money=0" }, new List<string>(requests).GetRange(before, requests.Count - before));
 	}
 
 	[Fact]

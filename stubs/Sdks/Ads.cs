@@ -1,6 +1,7 @@
 // Stand-ins for the Heyzap, Chartboost and AdBuddiz ad SDKs: only the members the game calls. No
 // ad is fetched from anywhere: a fetched or cached ad is available, and showing one logs it, then
-// reports it shown and hidden to the listener or event that the game set.
+// reports it shown, watched to its end (for an incentivized ad) and hidden to the listener or
+// event that the game set.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -33,6 +34,8 @@ public class HZAd<TKind>
 		if (listener != null)
 		{
 			listener("show", tag);
+			if (typeof(TKind) == typeof(HZIncentivizedAd))
+				listener("incentivized_result_complete", tag);
 			listener("hide", tag);
 		}
 	}
