@@ -381,8 +381,3 @@ public class SceneLayout : MonoBehaviour {
 
 	
 }
-
-
-class Placeholder
-{
-}
