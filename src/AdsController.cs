@@ -67,25 +67,25 @@ public class AdsController : MonoBehaviour
 		HZIncentivizedAd.fetch ("default");
 		HZVideoAd.fetch ("default");
 
-		HZInterstitialAd.AdDisplayListener listener = delegate (string adState, string adTag) 
+		HZInterstitialAd.AdDisplayListener interstitialListener = delegate (string adState, string adTag) 
 		{
 			if (adState.Equals ("hide")) {      
 				HZInterstitialAd.fetch ("default");
 			}
 		};
 
-		HZInterstitialAd.setDisplayListener(listener);
+		HZInterstitialAd.setDisplayListener(interstitialListener);
 
-		HZVideoAd.AdDisplayListener listener1 = delegate (string adState, string adTag) 
+		HZVideoAd.AdDisplayListener videoListener = delegate (string adState, string adTag) 
 		{
 			if (adState.Equals ("hide")) {      
 				HZVideoAd.fetch ("default");
 			}
 		};
 
-		HZVideoAd.setDisplayListener(listener1);
+		HZVideoAd.setDisplayListener(videoListener);
 
-		HZIncentivizedAd.AdDisplayListener listenerg = delegate (string adState, string adTag) 
+		HZIncentivizedAd.AdDisplayListener incentivizedListener = delegate (string adState, string adTag) 
 		{
 			if (adState.Equals ("hide")) {   
 				HZIncentivizedAd.fetch ("default");
@@ -96,7 +96,7 @@ public class AdsController : MonoBehaviour
 			}
 		};
 
-		HZIncentivizedAd.setDisplayListener(listenerg);
+		HZIncentivizedAd.setDisplayListener(incentivizedListener);
 
 	}
 

@@ -85,7 +85,7 @@ public class MeniuScript : MonoBehaviour {
 	//UI Elements
 	private float SWidth,SHeight;
 	private GameObject texturesA,textsS,TexturesS,popup,popX,popSend,buttons,workingText,Slider1,Slider2,Slider3,Grequired,Gitem,G1min,Glevel,Gbenefit,Gprice,FacebookSignInGo,WaitTextGo,NoInterntetTextGo,Line2Go,Line5Go,Line6Go;
-	private GameObject BgTop1Go,BgTop2Go,BgBot1Go,BgBot2Go,GriGo,ActionTextGo,ob1;
+	private GameObject BgTop1Go,BgTop2Go,BgBot1Go,BgBot2Go,GriGo,ActionTextGo,topRowGo;
 	private GameObject numarPopup;
 	private Transform TimeTextTransform,RefreshButtonTransform,XButtonTransform,SliderTransform,Slider2Transform,Slider3Transform,Position1Transform,Position2Transform,Position3Transform,Position4Transform;
 
@@ -204,7 +204,7 @@ public class MeniuScript : MonoBehaviour {
 		Slider3 = GameObject.Find("Slider3");
 
 		XButtonTransform = GameObject.Find("X").transform;
-		ob1 = GameObject.Find("top1");
+		topRowGo = GameObject.Find("top1");
 		SliderTransform = Slider1.transform;
 		Slider2Transform = Slider2.transform;
 		Slider3Transform = Slider3.transform;
@@ -511,12 +511,12 @@ public class MeniuScript : MonoBehaviour {
 				// every frame.
 				if(frameCountRefresh>10){
 					frameCountRefresh=0;
-					long numba = GameData.data.job_start_ms + intervals[GameData.data.job_work_interval] - CurrentTimeMillis();
+					long remaining = GameData.data.job_start_ms + intervals[GameData.data.job_work_interval] - CurrentTimeMillis();
 					// Splits the remaining milliseconds. For example 5025000 ms gives h=1, mi=23,
 					// s=45, shown as "1:23:45". Only minutes and seconds are zero-padded.
-					int h = (int)(numba / (3600*1000));
-					int mi = (int)((numba -3600*1000*h)/(60*1000));
-					int s = (int)((numba - 3600*1000*h- 60*1000*mi)/1000);
+					int h = (int)(remaining / (3600*1000));
+					int mi = (int)((remaining -3600*1000*h)/(60*1000));
+					int s = (int)((remaining - 3600*1000*h- 60*1000*mi)/1000);
 					string aux_mi = "";
 					string aux_s = "";
 					if(mi<10){
@@ -2256,8 +2256,8 @@ public class MeniuScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Receives the friends leaderboard. Rows are built on first use: ob1 is the template and six
-	/// clones are parented under Slider3, giving seven rows.
+	/// Receives the friends leaderboard. Rows are built on first use: topRowGo is the template and
+	/// six clones are parented under Slider3, giving seven rows.
 	/// </summary>
 	public void ReturnList(UserScore[] friendsList)
 	{
@@ -2269,16 +2269,16 @@ public class MeniuScript : MonoBehaviour {
 			positions3 = new position3[7];
 			
 			positions3[0] = new position3(
-	        ob1.transform,
-	        ob1.transform.FindChild("TopImage").GetComponent<SpriteRenderer>(),
-	        ob1,
-	        (TextMesh)ob1.transform.FindChild("TopPos").GetComponent(typeof(TextMesh)),
-	        (TextMesh)ob1.transform.FindChild("TopName").GetComponent(typeof(TextMesh)),
-	        (NumarMScript)ob1.transform.FindChild("NumarTop").GetComponent("NumarMScript"),
-	        ob1.transform.FindChild("inviteFacebook").gameObject);
+	        topRowGo.transform,
+	        topRowGo.transform.FindChild("TopImage").GetComponent<SpriteRenderer>(),
+	        topRowGo,
+	        (TextMesh)topRowGo.transform.FindChild("TopPos").GetComponent(typeof(TextMesh)),
+	        (TextMesh)topRowGo.transform.FindChild("TopName").GetComponent(typeof(TextMesh)),
+	        (NumarMScript)topRowGo.transform.FindChild("NumarTop").GetComponent("NumarMScript"),
+	        topRowGo.transform.FindChild("inviteFacebook").gameObject);
 			
 			for(int j=1;j<=6;j++){
-				GameObject newOb = (GameObject) Instantiate(ob1);
+				GameObject newOb = (GameObject) Instantiate(topRowGo);
 				
 				positions3[j] = new position3(
 					newOb.transform,

@@ -640,15 +640,15 @@ public class MuscleControler : MonoBehaviour
             {
                 newSound = false;
 
-                bool muu = false;
+                bool gruntDue = false;
                 // A grunt plays only if 1.5 s have passed since the last one, a random roll
                 // exceeds 0.33, and sound is on.
                 if ((Time.time - lastSoundPlayed > 1.5) && Random.value>0.33)
                 {
-                    muu = true;
+                    gruntDue = true;
                 }
 
-                if (muu == true)
+                if (gruntDue == true)
                 {
                     lastSoundPlayed = Time.time;
                     if (GameData.data.SoundOn == true)

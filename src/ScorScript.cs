@@ -64,8 +64,8 @@ public class ScorScript : MonoBehaviour {
 	public void UploadScore(){
 		if(GameData.data.user_id!="-1"){
 			GameData.data.lastScorUpload = DateTime.Now;
-			string[] array = {GameData.data.user_id,GameData.data.muscle.ToString(),GameData.data.money.ToString()};
-			QueueRequests.Instance.AddAction("UpdateScore",array);
+			string[] args = {GameData.data.user_id,GameData.data.muscle.ToString(),GameData.data.money.ToString()};
+			QueueRequests.Instance.AddAction("UpdateScore",args);
 			QueueRequests.Instance.TakeAction();
 		}else if(GameData.data.newUserInProgress == -1){
 				QueueRequests.Instance.AddAction("NewUser",null);

@@ -15,11 +15,11 @@ public class UserScore {
 	
 	public UserScore() { }
 	
-	public UserScore(string a1, string a2, string a3, string a4, string a5){
-    fb_id = a1;
-	money = a2;
-	muscles = a3;
-	position = a4;
-	user_name = a5;
+	public UserScore(string fb_id, string money, string muscles, string position, string user_name){
+    this.fb_id = fb_id;
+	this.money = money;
+	this.muscles = muscles;
+	this.position = position;
+	this.user_name = user_name;
 	}
 }
