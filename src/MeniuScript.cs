@@ -115,7 +115,7 @@ public class MeniuScript : MonoBehaviour {
 		// Width scale relative to a 0.5623472 aspect ratio (about 9:16), so the reference aspect
 		// gives 1.0. Every x offset below is multiplied by it, which keeps sprites anchored to the
 		// screen edge on wider or narrower screens.
-		scale = (double)Camera.main.aspect/0.5623472;
+		scale = Camera.main.aspect/0.5623472;
 
 
 		
@@ -424,7 +424,7 @@ public class MeniuScript : MonoBehaviour {
 		if(GameData.data.curent_job>=0){
 			// Starts the list scrolled so the current job is the top row. Each row is
 			// position_height (3.45) world units tall.
-			slide = (float)GameData.data.curent_job*position_height;
+			slide = GameData.data.curent_job*position_height;
 		}
 		else{
 			slide = 0;
@@ -1964,7 +1964,7 @@ public class MeniuScript : MonoBehaviour {
 				slide = (jNames.Length-3)*position_height;
 			}
 			else{
-				slide = (float)GameData.data.curent_job*position_height;
+				slide = GameData.data.curent_job*position_height;
 			}
 		}
 		else{
@@ -2211,7 +2211,7 @@ public class MeniuScript : MonoBehaviour {
 		}
 		// Sets slide from the current job, or 0 when no job is unlocked.
 		if(GameData.data.curent_job >= 0){
-			slide = (float)GameData.data.curent_job*position_height;
+			slide = GameData.data.curent_job*position_height;
 		}
 		else{
 			slide = 0;

@@ -508,7 +508,7 @@ public class MuscleControler : MonoBehaviour
             // Touch position relative to the muscle's position, measured in sprite heights and
             // widths.
             double y_pos = vect.y / renderer.bounds.size.y;
-            touch_x = (float)vect.x / renderer.bounds.size.x;
+            touch_x = vect.x / renderer.bounds.size.x;
             touch_y = (float)y_pos;
 
             if (!handInProgress)

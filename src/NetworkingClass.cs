@@ -83,7 +83,7 @@
 				 if(response != null){
 					JSONNode obj = JSONNode.Parse(response);
 					if (int.Parse(obj["status"])==1){
-						NewUserCallback((string)obj["user_id"]);
+						NewUserCallback(obj["user_id"]);
 					}
 				 }
 			}));
@@ -163,11 +163,11 @@
                         for (int x = 0; x < obj["top"].Count; x++)
                         {
                             friendsList[x] = new UserScore(
-                                    (string)obj["top"][x]["fb_id"],
-                                    (string)obj["top"][x]["money"],
-                                    (string)obj["top"][x]["muscles"],
-                                    (string)obj["top"][x]["position"],
-                                    (string)obj["top"][x]["name"]
+                                    obj["top"][x]["fb_id"],
+                                    obj["top"][x]["money"],
+                                    obj["top"][x]["muscles"],
+                                    obj["top"][x]["position"],
+                                    obj["top"][x]["name"]
                             );
 
                         }

@@ -106,7 +106,7 @@ public class QueueRequests : MonoBehaviour
 	/// </summary>
 	public void TakeAction(){
 		if(NetworkingClass.internetAccess && !blocked && datas.Count>0){
-			RequestSerializable req = (RequestSerializable)datas[0];
+			RequestSerializable req = datas[0];
 			blocked = true;
 			// get func object
 			MethodInfo theMethod = typeof(NetworkingClass).GetMethod(req.action);
