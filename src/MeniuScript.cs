@@ -282,8 +282,6 @@ public class MeniuScript : MonoBehaviour {
 		
 		
 		
-		TextMesh job3Name = (TextMesh)GameObject.Find("job3Name").GetComponent(typeof(TextMesh)); 
-		
 		buttons = GameObject.Find("buttons");
 		
 		
